@@ -1,0 +1,3 @@
+using UnityEngine;
+public class PersistentLocalSingleton<T> : CustomUnitySingletonPersistent<T> where T : MonoBehaviour {
+}
