@@ -14,7 +14,6 @@ for (string line; (line = Console.ReadLine()) != null;) {
 
 public class Scene {
 	public readonly Dictionary<string, GameObject> objects = new Dictionary<string, GameObject>();
-	readonly DataManager data;
 	readonly GameController controller;
 	readonly UserInterface ui;
 	readonly PlayerCar car;
@@ -22,7 +21,7 @@ public class Scene {
 	public Scene(){
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		GameObject.all.Clear();
-		data = add<DataManager>("Data", null);
+		add<DataManager>("Data", null);
 		controller = add<GameController>("Controller", null);
 		GameObject pad = controller.gameObject;
 		controller.steerControls = new[]{make("Arrows", pad), make("Wheel", pad, false), make("Tilt", pad, false)};
@@ -31,11 +30,11 @@ public class Scene {
 		GameObject world = make("World", null);
 		LevelClass[] levels = world.AddComponent<LevelContainer>().levels = new LevelClass[2];
 		for (int i = 0; i < levels.Length; i++) {
-			levels[i] = add<LevelClass>("Level" + (i + 1), world);
-			levels[i].timeLevel = new float[]{30, 60, 90};
-			levels[i].mapObject = make("Map" + (i + 1), world);
-			levels[i].parkingSpot = make("Spot" + (i + 1), levels[i].gameObject).transform;
-			levels[i].parkingSpot.position = new Vector3(0, 0, 50 * (i + 1));
+			LevelClass level = levels[i] = add<LevelClass>("Level" + (i + 1), world);
+			level.timeLevel = new float[]{30, 60, 90};
+			level.mapObject = make("Map" + (i + 1), world);
+			level.parkingSpot = make("Spot" + (i + 1), level.gameObject).transform;
+			level.parkingSpot.position = new Vector3(0, 0, 50 * (i + 1));
 		}
 		car = add<PlayerCar>("Car", world);
 		car.gameObject.tag = "Player";
@@ -45,8 +44,9 @@ public class Scene {
 		add<DeathOnWater>("Water", world);
 
 		ui = add<UserInterface>("UI", null);
-		add<ChuckTest>("AdsTest", ui.gameObject);
-		ui.screens = new[]{make("Titlescreen", ui.gameObject, false), make("Garage", ui.gameObject, false), make("Game", ui.gameObject, false)};
+		GameObject top = ui.gameObject;
+		add<ChuckTest>("AdsTest", top);
+		ui.screens = new[]{make("Titlescreen", top, false), make("Garage", top, false), make("Game", top, false)};
 		ui.levelSelect = make("LevelSelect", ui.screens[0], false);
 		ui.flagSprites = new[]{new Sprite{name = "EnglishFlag"}, new Sprite{name = "SpanishFlag"}};
 		GameObject game = ui.screens[2];
@@ -72,7 +72,7 @@ public class Scene {
 		hit.adsButton = make("AdsButton", hit.gameObject);
 		hud.blackScreen = make("BlackScreen", game);
 
-		Settings settings = add<Settings>("Settings", ui.gameObject, false);
+		Settings settings = add<Settings>("Settings", top, false);
 		GameObject panel = settings.gameObject;
 		settings.musicToggle = add<Toggle>("Music", panel);
 		settings.soundToggle = add<Toggle>("Sound", panel);
@@ -123,7 +123,14 @@ public class Scene {
 				case "show": case "hide": objects[words[1]].SetActive(words[0] == "show"); break;
 				case "screen": ui.changeScreen(Enum.Parse<ScreenName>(words[1])); break;
 				case "video": GlobalAdManager.Instance.videoReady = words[1] == "on"; break;
-				case "look": look(ui.transform, ""); look(controller.transform, ""); lookData(); break;
+				case "look":
+					look(ui.transform, "");
+					look(controller.transform, "");
+					PersistentObject saved = DataManager.Instance.persistentObject;
+					Console.WriteLine("level " + (DataManager.Instance.currentLevelNormal + 1) + ", stars [" + string.Join(",", saved.levelStars) + "], steer " + saved.steerType + " at " + saved.steerPosition
+						+ ", sensitivity " + saved.steerSensitivity + ", language " + saved.currentLanguage + ", music " + onOff(SoundManager.Instance.musicEnabled) + ", sound " + onOff(SoundManager.Instance.soundEnabled)
+						+ ", car " + (car.currentSkin.GetComponent<EVP.RigidbodyPause>().pause ? "paused" : "free"));
+					break;
 				default: Console.WriteLine("unknown command: " + words[0]); break;
 			}
 		} catch (Exception e) {
@@ -141,13 +148,6 @@ public class Scene {
 		string label = text != null ? text.text : toggle != null ? onOff(toggle.isOn) : slider != null ? slider.value.ToString() : image?.sprite?.name;
 		Console.WriteLine(indent + o.name + (label == null ? "" : ": " + label));
 		for (int i = 0; i < shown.childCount; i++) look(shown.GetChild(i), indent + "  ");
-	}
-	void lookData(){
-		PersistentObject saved = data.persistentObject;
-		SoundManager sound = SoundManager.Instance;
-		Console.WriteLine("level " + (data.currentLevelNormal + 1) + ", stars [" + string.Join(",", saved.levelStars) + "], steer " + saved.steerType + " at " + saved.steerPosition
-			+ ", sensitivity " + saved.steerSensitivity + ", language " + saved.currentLanguage + ", music " + onOff(sound.musicEnabled) + ", sound " + onOff(sound.soundEnabled)
-			+ ", car " + (car.currentSkin.GetComponent<EVP.RigidbodyPause>().pause ? "paused" : "free"));
 	}
 	static string onOff(bool on){return on ? "on" : "off";}
 }

@@ -5,7 +5,6 @@ public class DataManager : CustomUnitySingletonPersistent<DataManager> {
 	internal int currentLevelNormal;
 	internal PersistentObject persistentObject = new PersistentObject();
 
-	// Keeps the best stars of the current level.
 	public void levelComplete(int stars){
 		List<int> levelStars = persistentObject.levelStars;
 		while (levelStars.Count <= currentLevelNormal) levelStars.Add(0);

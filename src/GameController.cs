@@ -2,7 +2,6 @@ using UnityEngine;
 // The driving controls: the pedals, and the steering controls shown as the settings choose.
 public class GameController : CustomUnitySingleton<GameController> {
 	public float throttle, reverse;
-	// One set of controls per steer type, one layout per steer position.
 	public GameObject[] steerControls, steerPositions;
 
 	public void mUpdate(){
