@@ -114,8 +114,7 @@ public class Scene {
 				case "car": car.transform.position = new Vector3(float.Parse(words[1]), 0, float.Parse(words[2])); break;
 				case "crash": if (car.gameObject.activeInHierarchy) car.gameObject.SendMessage("OnCollisionEnter"); break;
 				case "enter":
-					Collider other = new GameObject("Other"){tag = words[1]}.AddComponent<Collider>();
-					if (objects["Water"].activeInHierarchy) objects["Water"].SendMessage("OnTriggerEnter", other);
+					if (objects["Water"].activeInHierarchy) objects["Water"].SendMessage("OnTriggerEnter", new GameObject("Other"){tag = words[1]}.AddComponent<Collider>());
 					break;
 				case "click": objects[words[1]].SendMessage(words[2]); break;
 				case "toggle": objects[words[1]].GetComponent<Toggle>().isOn = words[2] == "on"; break;
