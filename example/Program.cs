@@ -1,5 +1,4 @@
-// The start: plays Unity's part. It builds the scene as the editor wired it, starts it on the Game
-// screen, then carries out each line of standard input (see README.md for the commands).
+// The start: plays Unity's part, building the scene as the editor wired it; README.md lists its lines.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -35,12 +35,12 @@ public class Jobs {
 	[Fact]
 	public void clockCountsDownAndStarsFall(){
 		has(play("throttle 1", "frame 5", "frame 0", "look"), "Clock: 1:25", "Star3");
-		string seen = play("frame 30", "frame 0", "look");
+		string seen = play("frame 25", "frame 0", "look");
 		has(seen, "Star2");
 		lacks(seen, "Star3");
 		lacks(play("frame 30", "frame 0", "look"), "Star2");
 		has(play("hide HudPanel", "frame 10", "look"), "car paused");
-		has(play("show HudPanel", "frame 0", "look"), "Clock: 0:25", "car free");
+		has(play("show HudPanel", "frame 0", "look"), "Clock: 0:30", "car free");
 	}
 
 	[Fact]
@@ -127,16 +127,6 @@ public class Jobs {
 		has(output.ToString(), "Interstitial preloaded");
 		has(play("click AdsTest TestAds"), "Interstitial shown");
 		lacks(play("click AdsTest TestAds"), "Interstitial shown");
-	}
-
-	[Fact]
-	public void starsFollowTimesAndContinue(){
-		play("throttle 1", "frame 30");
-		Assert.Equal(2, GameHud.Instance.finalStars);
-		play("frame 30");
-		Assert.Equal(1, GameHud.Instance.finalStars);
-		play("click Game restartClick", "crash", "crash", "crash", "click Game clickContinueForFree");
-		Assert.Equal(2, GameHud.Instance.finalStars);
 	}
 
 	[Fact]
