@@ -168,6 +168,7 @@ public class GameHud : CustomUnitySingleton<GameHud>{
 	}
 	
 	public void clickAbandonLevel(){
+		failReasonIndex = 0;
 		currentState = ParkingState.End;
 
 		ShowInterstitial();
