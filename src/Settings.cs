@@ -53,13 +53,13 @@ public class Settings : MonoBehaviour {
         }
     }
 
-	void OnDisable(){
-		musicToggle.onValueChanged.RemoveAllListeners();
-		soundToggle.onValueChanged.RemoveAllListeners();
-		foreach(Toggle toggle in controlToggles) toggle.onValueChanged.RemoveAllListeners();
-		foreach(Toggle toggle in positionToggles) toggle.onValueChanged.RemoveAllListeners();
-		if(sensitivityControl != null) sensitivityControl.onValueChanged.RemoveAllListeners();
-	}
+    void OnDisable(){
+        musicToggle.onValueChanged.RemoveAllListeners();
+        soundToggle.onValueChanged.RemoveAllListeners();
+        foreach(Toggle toggle in controlToggles) toggle.onValueChanged.RemoveAllListeners();
+        foreach(Toggle toggle in positionToggles) toggle.onValueChanged.RemoveAllListeners();
+        if(sensitivityControl != null) sensitivityControl.onValueChanged.RemoveAllListeners();
+    }
 
     public void updateMusic(bool newValue){
         CustomUnitySingletonPersistent<SoundManager>.Instance.musicEnabled = musicToggle.isOn;
