@@ -46,9 +46,9 @@ public class Scene {
 		GameObject top = ui.gameObject;
 		add<ChuckTest>("AdsTest", top);
 		ui.screens = new[]{make("Titlescreen", top, false), make("Garage", top, false), make("Game", top, false)};
-		ui.levelSelect = make("LevelSelect", ui.screens[0], false);
+		ui.levelSelect = make("LevelSelect", objects["Titlescreen"], false);
 		ui.flagSprites = new[]{new Sprite{name = "EnglishFlag"}, new Sprite{name = "SpanishFlag"}};
-		GameObject game = ui.screens[2];
+		GameObject game = objects["Game"];
 		GameHud hud = game.AddComponent<GameHud>();
 		hud.gameContainer = world;
 		hud.playerCar = car;
